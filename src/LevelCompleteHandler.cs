@@ -64,7 +64,7 @@ public class LevelCompleteHandler : MonoBehaviour
 		// Reads scores and runs the rating/offer logic before any text is filled in, so a popup
 		// can start tweening on the same frame.
 		DefaultSetting ();
-
+		EntryAniamtion ();
 
 		}
 
@@ -309,7 +309,7 @@ public class LevelCompleteHandler : MonoBehaviour
 		iTween.MoveTo(lc_Share,iTween.Hash("position",new Vector3(0.415f,0.08f,5),"time",0.35f,"delay",f_delay,"easetype",iTween.EaseType.easeOutBack));
 		
 		f_delay += 0.2f;
-		iTween.MoveTo(lc_MoreGame,iTween.Hash("position",new Vector3(0.645f,0.08f,5),"time",0.35f,"delay",f_delay,"easetype",iTween.EaseType.easeOutBack));
+		iTween.MoveTo(lc_MoreGame,iTween.Hash("position",new Vector3(0.645f,0.08f,5),"time",0.35f,"delay",f_delay,"easetype",iTween.EaseType.easeOutBack,"oncomplete","EntryAniamtionComplete","oncompletetarget",gameObject));
 	}
 	private void EntryAniamtionComplete()
 	{
