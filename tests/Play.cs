@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,8 +8,14 @@ using Xunit;
 /// <summary>Runs the example as the tests' host: a fresh engine from its layouts, then its commands.</summary>
 static class Play
 {
+	static StringWriter output;
+
+	/// <summary>What the game printed since the start.</summary>
+	public static string Log { get { return output.ToString (); } }
+
 	public static void Start (eGAMEPLAY_MODE mode = eGAMEPLAY_MODE.TASK, eGAME_THEME theme = eGAME_THEME.VILLAGE, int goat = 1)
 	{
+		Console.SetOut (output = new StringWriter ());
 		Scenes.Start (goat, theme, mode);
 		UnityHost.Step (1 / 60f);
 	}
