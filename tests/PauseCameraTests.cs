@@ -29,7 +29,7 @@ public class PauseCameraTests
 	public void PauseRetryReplaysTheLevelAndHomeStaysOnGoatSelection ()
 	{
 		Play.Level ();
-		Play.Run ("key escape", "tap pause_Retry", "wait 0.5");
+		Play.Run ("key escape", "tap pause_Retry", "wait 0.21");
 		Assert.Equal ("LoadingScene", Application.loadedLevelName);
 		Assert.True (GoatMenuHandler.isRetryPress);
 		Play.Run ("wait 20");

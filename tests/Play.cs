@@ -13,6 +13,12 @@ static class Play
 	/// <summary>What the game printed since the start.</summary>
 	public static string Log { get { return output.ToString (); } }
 
+	/// <summary>How often the game printed that.</summary>
+	public static int Count (string part)
+	{
+		return Log.Split (part).Length - 1;
+	}
+
 	public static void Start (eGAMEPLAY_MODE mode = eGAMEPLAY_MODE.TASK, eGAME_THEME theme = eGAME_THEME.VILLAGE, int goat = 1)
 	{
 		Console.SetOut (output = new StringWriter ());

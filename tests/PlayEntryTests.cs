@@ -4,11 +4,6 @@ using Xunit;
 
 public class PlayEntryTests
 {
-	static int Count (string text, string part)
-	{
-		return text.Split (part).Length - 1;
-	}
-
 	[Fact]
 	public void LevelSetUpKeepsTheChosenGoatHidesThePagesAndSendsTheUniquePlayOnce ()
 	{
@@ -21,13 +16,13 @@ public class PlayEntryTests
 		Assert.Equal (0, PlayerPrefs.GetInt (GlobalVariables.g_sCurrentScore));
 		Assert.Equal (1280 / 48, Play.Obj ("DisplayScore").GetComponent<GUIText> ().fontSize);
 		Assert.False (Play.Obj ("MobileJoystick").GetComponent<Joystick> ().enabled);
-		Assert.Equal (1, Count (Play.Log, "runActions INGAME_page"));
+		Assert.Equal (1, Play.Count ("runActions INGAME_page"));
 
 		PlayerPrefs.SetInt ("tutorialIndex", 1);
 		Play.Run ("wait 6", "tap 640 400", "key escape", "tap pause_Retry", "wait 20");
 		Assert.Equal ("Village_Theme", Application.loadedLevelName);
-		Assert.Equal (2, Count (Play.Log, "runActions INGAME_page"));
-		Assert.Equal (1, Count (Play.Log, "uniqueplay VillageTheme"));
+		Assert.Equal (2, Play.Count ("runActions INGAME_page"));
+		Assert.Equal (1, Play.Count ("uniqueplay VillageTheme"));
 		Assert.True (Play.Obj ("MobileJoystick").GetComponent<Joystick> ().enabled);
 	}
 
