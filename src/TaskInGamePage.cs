@@ -22,7 +22,7 @@ public class TaskInGamePage : MonoBehaviour {
 	void Update()
 	{
 		// Tutorial step 4 points at the arrow; a touch on it moves the tutorial to step 5.
-		if (GameplayManager.Instance.mGameState == eGAME_STATE.PlayState && GameManager.Instance.tCount == 4 && Input.GetMouseButtonDown(0))
+		if (GameManager.Instance.tCount == 4 && Input.GetMouseButtonDown(0))
 		{
 			if (g_Btn_Arrow.GetScreenRect().Contains(Input.mousePosition))
 			{
