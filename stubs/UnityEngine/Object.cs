@@ -60,7 +60,7 @@ namespace UnityEngine
 		public static Object FindObjectOfType (Type type)
 		{
 			foreach (GameObject go in UnityHost.scene)
-				if (!go.destroyed && go.activeInHierarchy)
+				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
 						if (type.IsInstanceOfType (c))
 							return c;
@@ -117,7 +117,7 @@ namespace UnityEngine
 		public static GameObject Find (string name)
 		{
 			foreach (GameObject go in UnityHost.scene)
-				if (!go.destroyed && go.name == name && go.activeInHierarchy)
+				if (go.name == name && go.activeInHierarchy)
 					return go;
 			return null;
 		}
