@@ -37,6 +37,7 @@ public class GameplayManager : MonoBehaviour {
 	private GameObject PauseButton;
 	private GameObject AchievementButton;
 	private GameObject CameraButton;
+	private GameObject GoatShadow;
 
 	public GameObject MobileJoystick;
 
@@ -792,9 +793,9 @@ public class GameplayManager : MonoBehaviour {
 			CharacterController.Instance.transform.parent = null;
 			JumpButton.GetComponent<GUITexture>().enabled =true;
 			ChangeCamera();
-			if(GameObject.Find("Goat_Shadow"))
+			if(GoatShadow)
 			{
-				GameObject.Find("Goat_Shadow").SetActive(true);
+				GoatShadow.SetActive(true);
 			}
 		}
 		else
@@ -1554,9 +1555,10 @@ public class GameplayManager : MonoBehaviour {
 		// Clearing the flag here lets checkForEnablingCarButton run again, but it now sees Car or
 		// Bike and takes its other branch.
 		_bChangingContoller = false;
-        if (GameObject.Find("Goat_Shadow"))
+        GoatShadow = GameObject.Find("Goat_Shadow");
+        if (GoatShadow)
         {
-            GameObject.Find("Goat_Shadow").SetActive(false);
+            GoatShadow.SetActive(false);
         }
 
 		// Entering CameraChangeState stops checkForAchievementsComplete and the PlayState-only

@@ -45,6 +45,7 @@ public class VehicleTests
 		Assert.False (Goat.GetComponent<Animator> ().GetBool ("IsDriving"));
 		Assert.True (Play.Obj ("Jump Button").GetComponent<GUITexture> ().enabled);
 		Assert.False (Play.Obj ("CarEnableButton").activeSelf);
+		Assert.True (Play.Obj ("Goat_Shadow").activeSelf);
 		Assert.Equal ((3.0f, 1.5f), (follow.distance, follow.height));
 	}
 
