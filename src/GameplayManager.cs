@@ -898,24 +898,24 @@ public class GameplayManager : MonoBehaviour {
 		// during the 0.4 s before EnableParticleForCarEnabling switches the controller.
 		if(mGameContoller == eGAME_CONTROLLER.Character && ! _bChangingContoller)
 		{
-			Vector3 Distance_Car = mg_Car.transform.position;
-			Vector3 Distance_Bike = Vector3.zero;
+			Vector3 carPosition = mg_Car.transform.position;
+			Vector3 bikePosition = Vector3.zero;
 			if(mg_Bike){
-				Distance_Bike  = mg_Bike.transform.position;
+				bikePosition  = mg_Bike.transform.position;
 			}
-			Vector3 Distance_Character = CharacterController.Instance.transform.position;	
+			Vector3 characterPosition = CharacterController.Instance.transform.position;	
 
-			float f =  Vector3.Distance(Distance_Car,Distance_Character);
-			float g =  Vector3.Distance(Distance_Bike,Distance_Character);
+			float carDistance =  Vector3.Distance(carPosition,characterPosition);
+			float bikeDistance =  Vector3.Distance(bikePosition,characterPosition);
 		
-			// With no bike in the scene, g is forced to 1000, far past the 4.0 threshold, so the
-			// bike branch can never fire.
+			// With no bike in the scene, bikeDistance is forced to 1000, far past the 4.0
+			// threshold, so the bike branch can never fire.
 			if (mg_Bike == null) {
-				g = 1000;
+				bikeDistance = 1000;
 			}
 			// The car is checked first with a wider radius (4.5) than the bike (4.0). When both
 			// are in range, the car wins.
-			if(f< 4.5f)
+			if(carDistance< 4.5f)
 			{
 				// Achievement 3 counts car entries. It only counts while that achievement is still
 				// locked, in task mode.
@@ -930,7 +930,7 @@ public class GameplayManager : MonoBehaviour {
                 CharacterEnableButton.SetActive(false);
 				HandleCharacterController(eGAME_CONTROLLER.Car);
 			}
-			else if(g< 4.0f)
+			else if(bikeDistance< 4.0f)
 			{
 				JumpButton.GetComponent<GUITexture>().enabled = false;
 				mb_ButtonEnable  = true;
