@@ -966,17 +966,17 @@ public class GameplayManager : MonoBehaviour {
 		// A floating score label at the hit point. It rises 1 unit over 1 s and fades over 2 s.
 		// The fade's oncomplete calls destroyScoreObj on this manager with the clone as its
 		// parameter, so the clone is removed.
-		GameObject gameobject = (GameObject) Instantiate ( _3DScoringText);
-		gameobject.name = "Score";
+		GameObject scoreObj = (GameObject) Instantiate ( _3DScoringText);
+		scoreObj.name = "Score";
 		
-		gameobject.transform.position = pos;
-		gameobject.transform.LookAt(Camera.main.transform);
+		scoreObj.transform.position = pos;
+		scoreObj.transform.LookAt(Camera.main.transform);
 		// getScoringValueBasedOnObjHit also applies the points, task counters and achievements, so
 		// it must run exactly once per hit.
-		gameobject.GetComponent<TextMesh>().text = getScoringValueBasedOnObjHit(_objType);
+		scoreObj.GetComponent<TextMesh>().text = getScoringValueBasedOnObjHit(_objType);
 		
-		iTween.MoveBy(gameobject,iTween.Hash("y",1.0f,"time",1.0f,"easetype",iTween.EaseType.linear));
-		iTween.FadeTo(gameobject,iTween.Hash("a",0.0f,"time",2.0f,"easetype",iTween.EaseType.linear,"oncomplete","destroyScoreObj","oncompletetarget",gameObject,"oncompleteparams",gameobject));
+		iTween.MoveBy(scoreObj,iTween.Hash("y",1.0f,"time",1.0f,"easetype",iTween.EaseType.linear));
+		iTween.FadeTo(scoreObj,iTween.Hash("a",0.0f,"time",2.0f,"easetype",iTween.EaseType.linear,"oncomplete","destroyScoreObj","oncompletetarget",gameObject,"oncompleteparams",scoreObj));
 		
 	
 		
