@@ -46,8 +46,7 @@ public class GoatHeadAnimationHandlerLoading : MonoBehaviour
 	}
 	public void GoatHeadAniamtionChange()
 	{
-		// The int overload excludes the upper bound, so num is 0 to 5.
-		int num  =  Random.Range(0,6);
-		m_Animator.SetInteger("IdelNo",num);
+		// The int overload excludes the upper bound, so IdelNo is 0 to 5.
+		m_Animator.SetInteger("IdelNo",Random.Range(0,6));
 	}
 }
