@@ -44,8 +44,8 @@ public class LoadingPage : MonoBehaviour {
 		GameManager.Instance.isLoadingPageEnable = true;
 		proStatus = 0;
 		endProgress = 1;
-		// The int overload gives 0 to 2, always a valid waitTime index.
-		StartCoroutine(ProgressBarHandler (UnityEngine.Random.Range (0, 3)));
+		// The int overload excludes the upper bound, so this is always a valid waitTime index.
+		StartCoroutine(ProgressBarHandler (UnityEngine.Random.Range (0, waitTime.Length)));
 	}
 
 	void ChangeScene ()
